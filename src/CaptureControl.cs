@@ -47,7 +47,7 @@ public partial class CaptureControl : UnityEngine.MonoBehaviour {
     public virtual void StartCapture() {
         // inputdir is joined without a separator, so it must end in one: "out/" gives
         // "out/videotest.avi".
-        filePath = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.inputdir, "videotest.avi");
+        filePath = this.inputdir + "videotest.avi";
         recVideo = true;
         recAudio = true;
         this.recording = true;
