@@ -3,7 +3,7 @@ public partial class JSUseExample : UnityEngine.MonoBehaviour {
     public virtual void OnGUI() {
         // SendMessage calls ConnectToPlaySertivce on every component of this GameObject that
         // defines it.
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) 10, (float) 70, (float) 200, (float) 70), "Connect")) this.gameObject.SendMessage("ConnectToPlaySertivce");
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(10, 70, 200, 70), "Connect")) this.gameObject.SendMessage("ConnectToPlaySertivce");
     }
     public virtual void PlayerConnectd() {
         UnityEngine.Debug.Log("Player Connected Event received");
