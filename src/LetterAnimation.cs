@@ -4,7 +4,7 @@ public partial class LetterAnimation : UnityEngine.MonoBehaviour {
     private UnityEngine.MeshRenderer myMR;
     private bool illum;
     public virtual void Start() {
-        this.myMR = (UnityEngine.MeshRenderer) this.gameObject.GetComponent(typeof(UnityEngine.MeshRenderer));
+        this.myMR = this.GetComponent<UnityEngine.MeshRenderer>();
         // Reading materials gives this renderer its own material copies, so colour changes affect
         // only this letter.
         this.origcolor = this.myMR.materials[0].color;

@@ -26,7 +26,6 @@ public class GameObject {
         return c;
     }
     public T GetComponent<T>() => this.components.OfType<T>().FirstOrDefault();
-    public Component GetComponent(Type type) => this.components.Find(type.IsInstanceOfType);
     public void SendMessage(string name) => this.components.ToList().ForEach(c => c.Call(name));
 }
 
