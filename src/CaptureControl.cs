@@ -38,7 +38,7 @@ public partial class CaptureControl : UnityEngine.MonoBehaviour {
     public virtual void FixedUpdate() {
         // Sends "y" at most once per 1/framerate seconds of fixed time; at 30 this is about every
         // 0.033 s.
-        if (this.recording && !(UnityEngine.Time.fixedTime <= this.capTime + 1 / this.framerate)) {
+        if (this.recording && UnityEngine.Time.fixedTime > this.capTime + 1 / this.framerate) {
             this.capTime = UnityEngine.Time.fixedTime;
             this.behaviourrr.SendEvent("y");
         }
